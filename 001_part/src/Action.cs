@@ -1,0 +1,11 @@
+using UnityEngine;
+using System;
+using UnityEngine.Serialization;
+
+[Serializable]
+public enum Action
+{
+Stand,
+Crouch,
+Prone,
+}

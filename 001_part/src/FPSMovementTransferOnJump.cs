@@ -1,0 +1,12 @@
+using UnityEngine;
+using System;
+using UnityEngine.Serialization;
+
+[Serializable]
+public enum FPSMovementTransferOnJump
+{
+None,
+InitTransfer,
+PermaTransfer,
+PermaLocked
+}

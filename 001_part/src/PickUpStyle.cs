@@ -1,0 +1,10 @@
+using UnityEngine;
+using System;
+using UnityEngine.Serialization;
+
+[Serializable]
+public enum PickUpStyle
+{
+Replace,
+Add
+}
