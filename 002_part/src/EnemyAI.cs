@@ -13,7 +13,7 @@ public class EnemyAI : MonoBehaviour
 	public Vector3 chaseposition;
 	public bool chase;
 	public bool shoot;
-	public PlayerHealth _playerHealth;
+	public PlayerHealthScript _playerHealth;
 	private enemyShooting _EnemyShooting;
 	private enemycahsing _EnemyChasing;
 	public ApllyDamage _damageScript;
@@ -33,7 +33,7 @@ public class EnemyAI : MonoBehaviour
 		player = GameObject.FindGameObjectWithTag ("Player");
 		EnemyAudio = gameObject.GetComponent<AudioSource>();
 		_damageScript = GetComponent <ApllyDamage> ();
-        _playerHealth = player.GetComponent <PlayerHealth> ();
+        _playerHealth = player.GetComponent <PlayerHealthScript> ();
 		_EnemyShooting = GetComponent <enemyShooting>() ;
 		_EnemyChasing = GetComponent<enemycahsing>();
 		if(gameObject.tag == "gaurd" )
