@@ -120,7 +120,7 @@ public class enemyShooting : MonoBehaviour {
         projectile.playerTarget = target;
         projectile.damage = 10;
         projectile.destructionTime = 4.0f;
-        projectile.damageMethodName = "SubtractHealth";
+        projectile.damageMethodName = "ApplyDamage";
        
 		// Aims 1.5 units above the target's pivot, at roughly chest height.
 		pro.transform.LookAt(target.transform.position + new Vector3(0, 1.5f, 0));
