@@ -129,7 +129,7 @@ namespace UnityEngine
 			routine.due = Time.time + (wait == null ? 0 : wait.seconds);
 		}
 
-		internal static IEnumerable<Collider> Colliders ()
+		internal static List<Collider> Colliders ()
 		{
 			return objects.Where(o => o.active && o.collider).Select(o => o.collider).ToList();
 		}
@@ -140,7 +140,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject o in objects.Where(o => o.active && o.rigidbody))
 				o.transform.position = o.transform.position + o.rigidbody.velocity * Time.deltaTime;
-			List<Collider> all = Colliders().ToList();
+			List<Collider> all = Colliders();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
