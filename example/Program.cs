@@ -51,24 +51,24 @@ public static class Program
 			if (health.currentHealth != health0)
 				Console.WriteLine("{0,5:F2}s  a shot lands: player health {1}, bar {2:F2}", t, health.currentHealth, health.HealthBar.sliderValue);
 			health0 = health.currentHealth;
-			if (!exploded && scene.Bomb.GetComponent<AudioSource>().isPlaying)
-				Console.WriteLine("{0,5:F2}s  the bomb explodes", t);
-			exploded |= scene.Bomb.GetComponent<AudioSource>().isPlaying;
-			if (!soldierDead && soldier.Isdead)
-				Console.WriteLine("{0,5:F2}s  the soldier dies, enemies killed: {1}", t, EnemyAI.Enemykilled);
-			soldierDead = soldier.Isdead;
-			if (!removed && !scene.Soldier)
-				Console.WriteLine("{0,5:F2}s  the soldier's body is removed", t);
-			removed = !scene.Soldier;
-			if (!hinted && GUI.boxes.Count > 0)
-				Console.WriteLine("hint box: " + GUI.boxes[0]);
-			hinted |= GUI.boxes.Count > 0;
+			Happens(ref exploded, scene.Bomb.GetComponent<AudioSource>().isPlaying, t, "the bomb explodes");
+			Happens(ref soldierDead, soldier.Isdead, t, "the soldier dies, enemies killed: " + EnemyAI.Enemykilled);
+			Happens(ref removed, !scene.Soldier, t, "the soldier's body is removed");
+			Happens(ref hinted, GUI.boxes.Count > 0, t, "hint box: " + GUI.boxes.FirstOrDefault());
 			if (frame % 50 == 0)
 				Console.WriteLine("{0,5:F2}s  timer {1}  bomb \"{2}\"  player {3} bar {4:F2}  soldier {5} shoot={6}  guard {7} shoot={8}  {9}  helicopter y={10:F1}",
 					t, scene.Timer.GetComponent<UILabel>().text, scene.BombLabel.GetComponent<UILabel>().text, health.currentHealth,
 					health.HealthBar.sliderValue, Clip(scene.Soldier), soldierAI.shoot, Clip(scene.Guard), guardAI.shoot,
 					scene.Fps.GetComponent<GUIText>().text, scene.Helicopter.transform.position.y);
 		}
+	}
+
+	// Prints the line in the frame where what it tells of begins.
+	static void Happens (ref bool before, bool now, float t, string line)
+	{
+		if (now && !before)
+			Console.WriteLine("{0,5:F2}s  {1}", t, line);
+		before = now;
 	}
 
 	static string Clip (GameObject enemy)
