@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The scene's part, done in code: makes the game's objects with the real scripts and their inspector
-/// fields. Prefabs are kept inactive; there is no art, so sounds and clips are left blank.
+/// fields. Prefabs are kept inactive; there is no art, so sounds and clips are blank, and only the
+/// enemies' death sound is given a length, of two seconds.
 /// </summary>
 public class Scene
 {
@@ -35,6 +36,9 @@ public class Scene
 		Soldier = Enemy<EnemyAI>("Soldier", "Enemy", new Vector3(0, 0, 0));
 		Soldier.transform.rotation = Quaternion.Euler(0, 180, 0);
 		Guard = Enemy<enemyAIGuard>("Guard", "guard", new Vector3(30, 0, -10));
+		AudioClip death = new AudioClip { name = "Death", length = 2 };
+		EnemyPrefab.GetComponent<EnemyAI>().EnemyDeathsound = Soldier.GetComponent<EnemyAI>().EnemyDeathsound = death;
+		GuardPrefab.GetComponent<enemyAIGuard>().DeathClip = Guard.GetComponent<enemyAIGuard>().DeathClip = death;
 		Zone = Make("BulletZone", "Untagged", new Vector3(0, 1.5f, -10));
 		Zone.AddComponent<Bulletdetect>();
 		Collider zone = Zone.AddComponent<Collider>();

@@ -135,6 +135,7 @@ public class GameTests
 	[Fact]
 	public void DamageBleedsAndKillsEnemiesWhoseBodiesAreRemoved ()
 	{
+		LevelReceiver controller = scene.Controller.AddComponent<LevelReceiver>();
 		Engine.Step(0.02f);
 		ApllyDamage soldier = scene.Soldier.GetComponent<ApllyDamage>();
 		int killed = EnemyAI.Enemykilled;
@@ -148,18 +149,29 @@ public class GameTests
 		Engine.Step(0.02f);
 		Assert.True(scene.Soldier.GetComponent<Animation>().IsPlaying("Daying_on_belt"));
 		Assert.Equal("killed", scene.Soldier.tag);
-		Assert.False(scene.Soldier);
 		Assert.Equal(killed + 1, EnemyAI.Enemykilled);
+		// The body stays for its one-second death animation and two-second death sound.
+		Run(1.9f);
+		Assert.True(scene.Soldier);
+		Run(0.2f);
+		Assert.False(scene.Soldier);
 
+		Assert.False(controller.levelUp);
 		scene.Guard.SendMessage("ApplyDamage", 100);
-		Engine.Step(0.02f);
+		Run(2.1f);
 		Assert.False(scene.Guard);
 		Assert.Equal(killed + 1, EnemyAI.Enemykilled);
+		Assert.True(controller.levelUp);
 	}
 
-	class LevelFailReceiver : MonoBehaviour
+	class LevelReceiver : MonoBehaviour
 	{
-		public bool failed;
+		public bool failed, levelUp;
+
+		void LevelUP ()
+		{
+			levelUp = true;
+		}
 
 		void LevelFail ()
 		{
@@ -170,7 +182,7 @@ public class GameTests
 	[Fact]
 	public void PlayerHealthFailsTheLevelAtZeroHealsUnderNinetyAndSoundsSteps ()
 	{
-		LevelFailReceiver controller = scene.Controller.AddComponent<LevelFailReceiver>();
+		LevelReceiver controller = scene.Controller.AddComponent<LevelReceiver>();
 		Engine.Step(0.02f);
 		AudioSource steps = scene.Player.GetComponent<AudioSource>();
 		for (int i = 0; i < 25; i++)

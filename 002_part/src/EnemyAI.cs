@@ -48,7 +48,7 @@ public class EnemyAI : MonoBehaviour
 
 	if(default_Animation == true)    
 		{                                             
-			StartCoroutine(walking());        //start walking one way
+			StartCoroutine("walking");        //start walking one way
 			default_Animation = false;
 		}
 	}

@@ -25,9 +25,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	void Start () {
 		
 		MovingSound = gameObject.GetComponent<AudioSource>();
-		// The bar starts at 100 rather than 100/90, so it reads differently until the first
-		// change.
-		HealthBar.sliderValue = currentHealth;
+		HealthBar.sliderValue = currentHealth/90f;
 		oldPosition = gameObject.transform.position ;
 	}
 	

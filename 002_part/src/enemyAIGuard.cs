@@ -38,7 +38,7 @@ public class enemyAIGuard : MonoBehaviour {
 	void Start () {
 		stand = true ;
 		Sit = false ;
-		StartCoroutine(ChangeState());
+		StartCoroutine("ChangeState");
 	}
 	
 	// Update is called once per frame
@@ -99,8 +99,6 @@ public class enemyAIGuard : MonoBehaviour {
 		//lifecondition
 		if(_damageScript.Isdead == true && DeadAtOnce == false )
 		{	
-			// Only stops ChangeState if it was started by its name; StartCoroutine here is given
-			// the IEnumerator directly.
 			StopCoroutine("ChangeState");
 			DeadAtOnce = true ;
 			shoot = false ;
@@ -151,7 +149,7 @@ public class enemyAIGuard : MonoBehaviour {
 			stand = false ;
 			}
 			
-			StartCoroutine(ChangeState());
+			StartCoroutine("ChangeState");
 		}
 	}
 	IEnumerator Decreasehealth()

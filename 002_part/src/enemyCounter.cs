@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Each frame it deletes every object tagged "killed", so bodies disappear in the frame after the
-/// death animation begins.
+/// Each frame it deletes every object tagged "killed" whose death animation and sound are over.
 /// </summary>
 public class enemyCounter : MonoBehaviour {
 	public GameObject[] DeadBodies ;
@@ -17,8 +16,8 @@ public class enemyCounter : MonoBehaviour {
 		DeadBodies = GameObject.FindGameObjectsWithTag("killed");
 		
 		DestroyDead();
-		// levelUp is false at start, so LevelUP is sent on the first frame and never again.
-		if(levelUp == false)
+		// LevelUP is sent once, in the first frame with no enemy or guard left alive.
+		if(levelUp == false && GameObject.FindGameObjectsWithTag("Enemy").Length == 0 && GameObject.FindGameObjectsWithTag("guard").Length == 0)
 		{
 			GameObject.FindGameObjectWithTag("gamcontroler").SendMessage("LevelUP", SendMessageOptions.DontRequireReceiver);
 			GameObject.FindGameObjectWithTag("Player").SendMessage("Hidesplash" , SendMessageOptions.DontRequireReceiver);
@@ -29,7 +28,10 @@ public class enemyCounter : MonoBehaviour {
 	{
 		foreach(GameObject dead in DeadBodies)
 		{
-			Destroy(dead);
+			if(!dead.animation.isPlaying && !dead.GetComponent<AudioSource>().isPlaying)
+			{
+				Destroy(dead);
+			}
 		}
 	}
 	

@@ -69,46 +69,60 @@ namespace UnityEngine
 		public Material material = new Material();
 	}
 
+	// No sound data: a blank clip of the given length in seconds.
 	public class AudioClip : Object
 	{
+		public float length;
 	}
 
-	// State only: there is no sound device.
+	// State only: there is no sound device. A clip stops at its end; a source without one plays until stopped.
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
+		bool playing;
+		float started;
+
+		public bool isPlaying { get { return playing && (clip == null || Time.realtimeSinceStartup - started < clip.length); } }
 
 		public void Play ()
 		{
-			isPlaying = true;
+			playing = true;
+			started = Time.realtimeSinceStartup;
 		}
 
 		public void Stop ()
 		{
-			isPlaying = false;
+			playing = false;
 		}
 	}
 
 	public class AnimationClip : Object
 	{
 		public WrapMode wrapMode;
+		public float length = 1;
 	}
 
-	// The art is not here: each named clip is a blank placeholder made on first use.
+	// The art is not here: each named clip is a blank placeholder of one second, made on first use.
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		string playing;
+		float started;
 
+		// A clip set to play once stops at its end; the others go on until another is played.
+		public bool isPlaying { get { return playing != null && (GetClip(playing).wrapMode != WrapMode.Once || Time.time - started < GetClip(playing).length); } }
+
+		// The clip that is playing already goes on without rewinding.
 		public void Play (string clipName)
 		{
+			if (!IsPlaying(clipName))
+				started = Time.time;
 			playing = clipName;
 		}
 
 		public bool IsPlaying (string clipName)
 		{
-			return playing == clipName;
+			return isPlaying && playing == clipName;
 		}
 
 		public AnimationClip GetClip (string clipName)
