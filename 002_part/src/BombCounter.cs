@@ -35,8 +35,6 @@ public class BombCounter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		raycastOrigin = transform.position ; 
-		RaycastHit hit ;
-		Vector3 dir = Vector3.forward ;
 		TimeLeft = (int)Time.time - StartTime ;
 		ResetSecconds = countDownTime - TimeLeft;
 		// The clamp caps the display at 5, so a gameTime above 5 shows 5 until enough time has
@@ -68,7 +66,7 @@ public class BombCounter : MonoBehaviour {
 					}
 				}
 			GameObject.FindGameObjectWithTag("Player").SendMessage("ChangeMaerial", SendMessageOptions.DontRequireReceiver);
-			GameObject pro = Instantiate(BombEffect , gameObject.transform.position , gameObject.transform.rotation) as GameObject;
+			Instantiate(BombEffect , gameObject.transform.position , gameObject.transform.rotation);
 			Destroy (gameObject , 1.5f);
 			BoomExploded = true ;
 			

@@ -32,8 +32,7 @@ public class TimeCounter : MonoBehaviour {
 	{
 		if(Time.timeScale == 1)
 		{
-			int secondsLeft = (int)Time.time - startTime ;
-			 RestSeconds = secondsLeft ;
+			RestSeconds = (int)Time.time - startTime ;
 		}
 		// At exactly 60 the seconds drop back to 0, so the display shows 00:00 instead of 01:00
 		// for that second.
@@ -46,7 +45,6 @@ public class TimeCounter : MonoBehaviour {
 		DisplaySecond = RoundedRestSecond  % 60 ; 
 		DisplayMint = RoundedRestSecond  /60 ;
 	
-		int GIVENTIME = GivenTIme - DisplayMint;
 		text1 = string.Format ("{0:00}:{1:00}",DisplayMint , DisplaySecond);
 		label.text = text1;
 		

@@ -44,7 +44,6 @@ public class enemyAIGuard : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Target_postion = player.transform.position  ;              //represents the player postion
-		Vector3 attacker = Target_postion ;
 		attackPosition = Vector3.Distance(gameObject.transform.position,Target_postion);    //represent the distance from player  :checks the distance of the character form the enemey
 		raycastOrigin = gameObject.transform.position;
 		 RaycastHit hit ;
@@ -71,7 +70,7 @@ public class enemyAIGuard : MonoBehaviour {
 		//case2 checks the distance of the character form the enemey
 		if(attackPosition < 30 &&UnityEngine.Time.timeScale == 1 && _damageScript.Isdead == false)      
 		{
-			transform.LookAt(attacker);
+			transform.LookAt(Target_postion);
 			if(stand == true  )
 			{
 					if(shoot == false)
@@ -132,7 +131,7 @@ public class enemyAIGuard : MonoBehaviour {
 	/// </summary>
 	IEnumerator ChangeState()
 	{
-		if(_damageScript.Isdead == false && stand == true &&  _damageScript.Isdead == false)
+		if(_damageScript.Isdead == false && stand == true)
 		{
 			yield return new WaitForSeconds(10);
 			stand= false ;
