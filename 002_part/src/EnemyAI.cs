@@ -74,7 +74,7 @@ public class EnemyAI : MonoBehaviour
 			
 		}
 		//case3 enounter while attacking 
-		if(_damageScript.Isdead == false && attackPosition < 25 && UnityEngine.Time.timeScale == 1 )      
+		if(_damageScript.Isdead == false && attackPosition < 25 && Time.timeScale == 1 )      
 		{
 			transform.LookAt (Target_postion);
 			if (shoot == false) {

@@ -23,7 +23,7 @@ public class TimeCounter : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(UnityEngine.Time.timeScale == 1 && GivenTIme != 0)
+		if(Time.timeScale == 1 && GivenTIme != 0)
 		{
 			TimerScale() ;
 		}

@@ -68,7 +68,7 @@ public class enemyAIGuard : MonoBehaviour {
 		}
 		
 		//case2 checks the distance of the character form the enemey
-		if(attackPosition < 30 &&UnityEngine.Time.timeScale == 1 && _damageScript.Isdead == false)      
+		if(attackPosition < 30 &&Time.timeScale == 1 && _damageScript.Isdead == false)      
 		{
 			transform.LookAt(Target_postion);
 			if(stand == true  )
@@ -154,7 +154,7 @@ public class enemyAIGuard : MonoBehaviour {
 	IEnumerator Decreasehealth()
 	{
 		yield return new WaitForSeconds(0.3f);
-		if(shoot == true &&UnityEngine.Time.timeScale == 1)
+		if(shoot == true &&Time.timeScale == 1)
 		{
 			GameObject.FindGameObjectWithTag("Player").SendMessage("Showsplash" , SendMessageOptions.DontRequireReceiver);
 		}	

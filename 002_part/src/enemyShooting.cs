@@ -17,8 +17,8 @@ public class enemyShooting : MonoBehaviour {
 	private Vector3 TargetPosition ;
 	public GameObject GunOutLet ;
 	public Vector3 BulletPosition ; 
-    public UnityEngine.GameObject pro;
-    public UnityEngine.GameObject target;
+    public GameObject pro;
+    public GameObject target;
 
 	// Use this for initialization
 	void Start () {
@@ -106,7 +106,7 @@ public class enemyShooting : MonoBehaviour {
 	}
 	public void BulletFire()
 	{
-         pro = Instantiate(PorjectilePrefabe , GunOutLet.transform.position , GunOutLet.transform.rotation) as UnityEngine.GameObject;
+         pro = Instantiate(PorjectilePrefabe , GunOutLet.transform.position , GunOutLet.transform.rotation) as GameObject;
         if(!pro.GetComponent<Projectile>()) {
             pro.AddComponent("Projectile");
         }
