@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class TimeCounter : MonoBehaviour {
 	int startTime ;
-	int RestSeconds;
-    int RoundedRestSecond ;
+	int ElapsedSeconds;
+    int RoundedSeconds ;
     int DisplaySecond ;
-	int DisplayMint ;
+	int DisplayMinute ;
 	public UILabel label;
-	string text1 ;
+	string timeText ;
 	public int GivenTIme = 5 ;
 	public bool LevelFail ;
 	void Awake()
@@ -32,21 +32,21 @@ public class TimeCounter : MonoBehaviour {
 	{
 		if(Time.timeScale == 1)
 		{
-			RestSeconds = (int)Time.time - startTime ;
+			ElapsedSeconds = (int)Time.time - startTime ;
 		}
 		// At exactly 60 the seconds drop back to 0, so the display shows 00:00 instead of 01:00
 		// for that second.
-		if(RestSeconds == 60)
+		if(ElapsedSeconds == 60)
 		{
-			RestSeconds = 0;
+			ElapsedSeconds = 0;
 		}
 		
-		RoundedRestSecond  = Mathf.CeilToInt(RestSeconds); 
-		DisplaySecond = RoundedRestSecond  % 60 ; 
-		DisplayMint = RoundedRestSecond  /60 ;
+		RoundedSeconds  = Mathf.CeilToInt(ElapsedSeconds); 
+		DisplaySecond = RoundedSeconds  % 60 ; 
+		DisplayMinute = RoundedSeconds  /60 ;
 	
-		text1 = string.Format ("{0:00}:{1:00}",DisplayMint , DisplaySecond);
-		label.text = text1;
+		timeText = string.Format ("{0:00}:{1:00}",DisplayMinute , DisplaySecond);
+		label.text = timeText;
 		
 	}
 	
